@@ -1,0 +1,12 @@
+namespace Quaretix.InShop.Modules
+{
+  public class CurrencyRateLoaderOptions
+  {
+    /// <summary>
+    /// Carries no settings yet.
+    /// </summary>
+    public CurrencyRateLoaderOptions()
+    {
+    }
+  }
+}

@@ -1,0 +1,9 @@
+using Quaretix.InShop.Misc.CultureSupport;
+
+namespace Quaretix.InShop.Modules
+{
+  public class InShopTagPrecompilationResult
+  {
+    public bool IsPrecompilable = false;
+  }
+}
