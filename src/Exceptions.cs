@@ -320,4 +320,12 @@ System.DateTime
 " + base.StackTrace;
         }
     }
+
+    /// <summary>
+    /// Thrown by the DefaultValue setters of action and tag parameters, which accept the types
+    /// listed by the base class.
+    /// </summary>
+    public class EInShopModuleWrongParamTypeException : EInShopAdvancedTagWrongParamTypeException
+    {
+    }
 }

@@ -1,8 +1,5 @@
-using CacheManager;
-using CacheManager.Model;
 using System;
 using System.Web;
-using static CacheManager.BasicObjectCacheManager<CacheManager.ModuleCachingContext>;
 
 namespace Quaretix.InShop.Modules
 {
