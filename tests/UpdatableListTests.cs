@@ -15,6 +15,7 @@ namespace Modules.Tests
       public int Size { get; set; }
       public Dictionary<string, object> Options { get; set; }
       public List<Row> Children { get; set; }
+      public List<Row> Parts { get; } = new List<Row>();
     }
 
     class Pair : IObjectProperty
@@ -133,6 +134,13 @@ namespace Modules.Tests
       Assert.True(list.UpdateBy(Data(Item("Id", 1, "Size", "6", "Options", new[] { new KeyValuePair<string, object>("COLOR", "blue") }))));
       Assert.Equal(6, row.Size);
       Assert.Equal("blue", row.Options["color"]);
+
+      // Keys are compared as values are: a key sent as text finds its item, an item without a key matches no set key.
+      Assert.False(list.UpdateBy(Data(Item("Id", "1", "Size", "6"))));
+      Assert.Equal(new[] { row }, list.Items);
+      list = new UpdatableList(new[] { new Row { Id = 2 } }, new UpdatableList.ListSetting { PrimaryKeys = new[] { "Name" } });
+      Assert.True(list.UpdateBy(Data(Item("Name", "two"))));
+      Assert.Empty(list.Items);
     }
 
     [Fact]
@@ -142,11 +150,21 @@ namespace Modules.Tests
       Row parent = new Row { Id = 1, Children = new List<Row> { child } };
       UpdatableList.ListSetting setting = ByID();
       setting.ChildrenListSetting["children"] = ByID();
-      UpdatableList list = new UpdatableList(new[] { new ListItemHolder<Row>(parent, null, true, true) }, setting);
+      UpdatableList list = new UpdatableList(new[] { new ListItemHolder<Row>(parent, null, false, false) }, setting);
 
       Assert.Equal(new[] { parent }, list.Items);
       Assert.True(list.UpdateBy(Data(Item("Id", 1, "Children", Data(Item("Id", 7, "Name", "new"))))));
       Assert.Equal("new", child.Name);
+
+      // With no child setting a nested list goes to the plain value path, where a property without a setter is left.
+      Assert.False(list.UpdateBy(Data(Item("Id", 1, "Parts", Data(Item("Id", 8))))));
+
+      // A read-only holder's item is not edited, a delete-disabled one is not deleted.
+      Row fixedRow = new Row { Id = 2, Name = "two" };
+      list = new UpdatableList(new[] { new ListItemHolder<Row>(parent, null, false, true), new ListItemHolder<Row>(fixedRow, null, true, false) }, ByID());
+      Assert.False(list.UpdateBy(Data(Item("Id", 2, "Name", "zwei"))));
+      Assert.Equal("two", fixedRow.Name);
+      Assert.Equal(new[] { parent, fixedRow }, list.Items);
     }
   }
 }

@@ -79,6 +79,8 @@ namespace Quaretix.InShop.Modules.Settings
         public event EventHandler<ItemEventArgs> OnItemUpdated;
 
         List<object> _items;
+        List<object> _readOnlyItems = new List<object>();
+        List<object> _deleteDisabledItems = new List<object>();
         ListSetting _setting;
 
         public List<IWritePropertyProxy> ProxyProperties { get; set; }
@@ -106,13 +108,17 @@ namespace Quaretix.InShop.Modules.Settings
 
             _items = new List<object>();
             // Holders are unwrapped so the list always works on the bare items; their ReadOnly and
-            // DeleteDisabled flags are dropped here.
+            // DeleteDisabled flags are kept beside them.
             foreach (object obj in list)
             {
                 if (obj is IListItemHolder)
                 {
                     IListItemHolder holder = obj as IListItemHolder;
                     _items.Add(holder.Item);
+                    if (holder.ReadOnly)
+                        _readOnlyItems.Add(holder.Item);
+                    if (holder.DeleteDisabled)
+                        _deleteDisabledItems.Add(holder.Item);
                 }
                 else
                     _items.Add(obj);
@@ -140,9 +146,9 @@ namespace Quaretix.InShop.Modules.Settings
                 return false;
 
             bool hasChanged = false;
-            // Starts with every existing item; each match is taken out, so whatever is left was
-            // missing from the data and gets deleted.
-            List<object> itemsToDelete = new List<object>(_items);
+            // Starts with every existing item that may be deleted; each match is taken out, so
+            // whatever is left was missing from the data and gets deleted.
+            List<object> itemsToDelete = _items.FindAll(item => !_deleteDisabledItems.Contains(item));
 
             foreach (IEnumerable<IObjectProperty> dataItem in dataItems)
             {
@@ -157,7 +163,7 @@ namespace Quaretix.InShop.Modules.Settings
                     // The item is removed from the delete set even when editing is disabled, so a
                     // matched item is never deleted.
                     itemsToDelete.Remove(foundItem);
-                    if (_setting.CanEdit)
+                    if (_setting.CanEdit && !_readOnlyItems.Contains(foundItem))
                     {
                         itemChange = UpdateObjectWith(false, foundItem, dataItem);
                         if (itemChange)
@@ -307,10 +313,9 @@ namespace Quaretix.InShop.Modules.Settings
             {
                 object pkItemValue =  GetPropertyValue(item, pkName);
 
-                // The item's own value is used as the receiver, so a null key value on the item
-                // throws NullReferenceException; values of different types, for example int 5 and
-                // string "5", never match.
-                if (!pkItemValue.Equals(pkValues[pkName]))
+                // Compared as values are, so a null key on the item matches only a null or empty
+                // one, and int 5 matches string "5".
+                if (!isEqualValue(pkItemValue, pkValues[pkName]))
                     return false;
             }
             return true;
@@ -366,10 +371,10 @@ namespace Quaretix.InShop.Modules.Settings
                     {
                         if ( IsCollectionType(propertyInfo.PropertyType) )
                         {
-                            // The indexer throws KeyNotFoundException when no child setting is
-                            // registered, so the null check below only catches an explicit null
-                            // entry.
-                            ListSetting setting = _setting.ChildrenListSetting[propertyName];
+                            // Without a registered child setting the value is set as a plain
+                            // value below.
+                            ListSetting setting;
+                            _setting.ChildrenListSetting.TryGetValue(propertyName, out setting);
 
                             if (setting != null)
                             {
