@@ -303,9 +303,8 @@ namespace Quaretix.InShop.Modules.Settings
                 if (pair == null)
                     throw new EPropertyMissing (string.Format("PrimaryKey property '{0}' not found in DataItem",pkName));
 
-                object pkValue = pair.Value;
                 // A key name listed twice in PrimaryKeys makes Add throw.
-                pkValues.Add(pkName, pkValue);
+                pkValues.Add(pkName, pair.Value);
             }
 
             // 2. pak projdi atributů primárního klíče predminety z pole items. Jakmile se nějaký neshoduje s paramatetrem dat, okamžitě končí
@@ -338,18 +337,18 @@ namespace Quaretix.InShop.Modules.Settings
                 return (someObject as IInShopItem).GetValue(propertyName);
             }
             
-            Type currentValidatorObjectType = someObject.GetType();
+            Type someObjectType = someObject.GetType();
 
-            PropertyInfo currentValidatorObjectProperty = currentValidatorObjectType
+            PropertyInfo propertyInfo = someObjectType
             .GetProperty(propertyName,
                 BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
 
-            if (currentValidatorObjectProperty != null)
+            if (propertyInfo != null)
             {
-                return currentValidatorObjectProperty.GetValue(someObject);
+                return propertyInfo.GetValue(someObject);
             }
 
-            throw new EPropertyMissing (String.Format("Objekt {0} nemá požadovanou vlastnost '{1}'.", currentValidatorObjectType.Name, propertyName));
+            throw new EPropertyMissing (String.Format("Objekt {0} nemá požadovanou vlastnost '{1}'.", someObjectType.Name, propertyName));
         }
 
         
@@ -364,8 +363,6 @@ namespace Quaretix.InShop.Modules.Settings
 
                 if (propertyInfo != null)
                 {
-                    hasChanged = false;
-
                     // = hodnotou je opakující se položka, aktualizuje se vnořený seznam
                     if (IsDataList(value))
                     {
@@ -405,12 +402,11 @@ namespace Quaretix.InShop.Modules.Settings
                         }
                         else
                         {
-                            object newValueConverted = StaticFunctions.ConvertToSystemType(value, propertyInfo.PropertyType);
-                            newValue = newValueConverted;
+                            newValue = StaticFunctions.ConvertToSystemType(value, propertyInfo.PropertyType);
 
                             // Equality is tested after conversion, so "5" written to an int
                             // property holding 5 counts as no change.
-                            hasChanged = !isEqualValue(oldValue, newValueConverted);
+                            hasChanged = !isEqualValue(oldValue, newValue);
                         }
 
 
