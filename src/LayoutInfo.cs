@@ -105,9 +105,9 @@ namespace Quaretix.InShop.Modules
       // A new table, so later additions or removals do not reach the source; the values themselves
       // are shared.
       this._templatesPath = new Hashtable();
-      foreach (DictionaryEntry KEY in LI._templatesPath)
+      foreach (DictionaryEntry entry in LI._templatesPath)
       {
-        this._templatesPath.Add(KEY.Key, KEY.Value);
+        this._templatesPath.Add(entry.Key, entry.Value);
       }
       this.redirected = LI.redirected;
       this.redirectUrl = LI.redirectUrl;
